@@ -477,3 +477,10 @@ public class AdsManager : MonoBehaviour {
         }
     }
 }
+
+public enum Location { MainMenu, Garage, Loading, Pause, MissionEnd, InGame }
+
+public enum Market { GooglePlay, Amazon, AppStore }
+
+// the rotation wraps after Chartboost, so it stays last
+public enum Ads { AdColony, UnityAds, Chartboost }

@@ -230,3 +230,5 @@ public class StartMission : Button1 {
 	}	
 	
 }
+
+public enum State { Next, Restart }

@@ -51,3 +51,5 @@ public class GUIAspectRatioScale : MonoBehaviour {
 		return retVal;
 	}
 }
+
+public enum SizeBy { Width, Height }

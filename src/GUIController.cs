@@ -23,7 +23,7 @@ public class GUIController : MonoBehaviour {
     float    delayBetweenMissions = 10f;
 
 	void RaceOver (){
-
+		MissionComplete();
     }
 
 	public void SetTimer ( float outTime  ){
