@@ -8,7 +8,6 @@ public class Timer : MonoBehaviour {
 
 	public void InitRaceTime (float raceTime) {
 		timeLeft = raceTime;
-		running = false;
 		ShowTime();
 	}
 
