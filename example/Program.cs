@@ -39,13 +39,13 @@ public static class Program {
 					Host.Frame(Step);
 					break;
 				case "call":
-					Call(Find(words[1]), words[2], words.Length > 3 ? words[3] : null);
-					Host.Frame(Step);
+					GameObject obj = Find(words[1]);
+					Host.Frame(Step, () => Call(obj, words[2], words.Length > 3 ? words[3] : null));
 					break;
 				case "enter":
 				case "exit":
-					Host.Trigger(Find(words[1]), Find(words[2]), words[0] == "enter");
-					Host.Frame(Step);
+					GameObject trigger = Find(words[1]), other = Find(words[2]);
+					Host.Frame(Step, () => Host.Trigger(trigger, other, words[0] == "enter"));
 					break;
 				case "load":
 					Host.Load(words[1]);

@@ -46,7 +46,7 @@ public static class Scenes {
 		scale.sizePercent = 40;
 		AdsPeriodically ads = Obj("Ads").AddComponent<AdsPeriodically>();
 		ads.loc = Location.MainMenu;
-		ads.timeToShowAds = 20;
+		ads.timeToShowAds = 25;
 		Obj("Exit").AddComponent<ExitByEscBtn>();
 	}
 
@@ -173,7 +173,7 @@ public static class Scenes {
 		race.missionStatus = Label("MissionStatus", 0.5f, 0.9f, "", 20, raceGui);
 		race.labelYouWinT = Label("YouWin", 0.5f, 0.5f, "You Win!", 48, raceGui);
 		race.labelYouWinT.gameObject.SetActive(false);
-		race.buttonFinishT = Label("ButtonFinish", 0.5f, 0.3f, "", 32, raceGui);
+		race.buttonFinishT = Label("ButtonFinish", 0.5f, 0.3f, "Next Level", 32, raceGui);
 		race.buttonFinishT.gameObject.AddComponent<ButtonFinish>();
 		race.menuPause = Obj("PauseMenu", raceGui).transform;
 		Label("Continue", 0.5f, 0.5f, "Continue", 32, race.menuPause).gameObject.AddComponent<Continue>();
@@ -191,7 +191,7 @@ public static class Scenes {
 		}
 		AdsPeriodically ads = Obj("Ads").AddComponent<AdsPeriodically>();
 		ads.loc = Location.InGame;
-		ads.timeToShowAds = 30;
+		ads.timeToShowAds = 45;
 	}
 
 	static GameObject Obj (string name, Transform parent = null, string tag = "Untagged") {

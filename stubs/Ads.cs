@@ -67,9 +67,11 @@ namespace ChartboostSDK {
 	public static class Chartboost {
 		internal static HashSet<CBLocation> cached = new HashSet<CBLocation>();
 
+#pragma warning disable CS0067 // the game listens to more than a shown ad raises
 		public static event Action<CBLocation> didCloseInterstitial, didDisplayInterstitial, didClickInterstitial;
 		public static event Action<CBLocation, CBImpressionError> didFailToLoadInterstitial;
 		public static event Action<CBLocation, int> didCompleteRewardedVideo;
+#pragma warning restore CS0067
 
 		public static void showInterstitial (CBLocation location) {
 			Host.Print("ad: chartboost interstitial " + location);

@@ -74,7 +74,8 @@ namespace UnityEngine {
 			foreach (MonoBehaviour b in obj.GetComponents<MonoBehaviour>()) Call(b, enter ? "OnTriggerEnter" : "OnTriggerExit", collider);
 		}
 
-		public static void Frame (float step) {
+		// what happens is a click or a contact, after the Start calls and before the updates
+		public static void Frame (float step, Action happens = null) {
 			Time.deltaTime = step * Time.timeScale;
 			time += Time.deltaTime;
 			foreach (MonoBehaviour b in Live()) {
@@ -83,6 +84,7 @@ namespace UnityEngine {
 					Call(b, "Start");
 				}
 			}
+			if (happens != null) happens();
 			Each("FixedUpdate");
 			Each("Update");
 			foreach (Timed t in timers.ToArray()) {
