@@ -2,7 +2,6 @@
 // PlayerPrefs, scene loading, resources, sound, GUI elements, physics components and attributes
 using System;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace UnityEngine {
 

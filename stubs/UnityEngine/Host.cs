@@ -51,7 +51,8 @@ namespace UnityEngine {
 		// a prefab: out of the scene, copied by Instantiate
 		public static void KeepOut (GameObject prefab) {
 			prefab.keptOut = true;
-			objects.RemoveAll(g => g.transform == prefab.transform || IsUnder(g.transform, prefab.transform));
+			objects.Remove(prefab);
+			foreach (Transform child in prefab.transform) KeepOut(child.gameObject);
 		}
 
 		public static void Load (string name) {
@@ -136,11 +137,6 @@ namespace UnityEngine {
 			foreach (GameObject g in objects.Skip(first).Where(g => !g.transform.parent).ToArray()) {
 				if (g.activeInHierarchy) Activate(g);
 			}
-		}
-
-		static bool IsUnder (Transform t, Transform root) {
-			for (Transform p = t.parent; p; p = p.parent) if (p == root) return true;
-			return false;
 		}
 
 		static bool IsLive (MonoBehaviour b) {
