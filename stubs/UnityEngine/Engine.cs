@@ -25,7 +25,6 @@ namespace UnityEngine {
 		internal static HashSet<KeyCode> down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
 
 		public static int touchCount { get { return touchList.Count; } }
-		public static Touch[] touches { get { return touchList.ToArray(); } }
 		public static Touch GetTouch (int index) { return touchList[index]; }
 		public static bool GetKeyDown (KeyCode key) { return down.Contains(key); }
 		public static bool GetKeyUp (KeyCode key) { return up.Contains(key); }
