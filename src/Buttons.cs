@@ -43,8 +43,8 @@ public class Button1 : MonoBehaviour {
 	
 	private void ButtonClickState () {
 		// buttonPressed blocks repeated clicks until RestoreButtonState runs clickDelay seconds
-		// later.
-		if (guiText && !buttonPressed){
+		// later; a hidden text takes no clicks.
+		if (guiText && guiText.enabled && !buttonPressed){
 			// play audio
 			GetComponent<AudioSource>().Play();
 	

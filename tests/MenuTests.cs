@@ -37,6 +37,8 @@ public class MenuTests : GameRun {
 		Play("game");
 		GUIText finish = Obj("ButtonFinish").guiText;
 		Assert.False(finish.enabled);
+		Run("touch ButtonFinish");
+		Assert.Equal("game", Host.SceneName);
 		Run("call ButtonFinish SetState Restart");
 		Assert.True(finish.enabled);
 		Assert.Equal("Restart Level", finish.text);
