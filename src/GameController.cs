@@ -344,11 +344,12 @@ public class GameController : MonoBehaviour {
 
     public void OnCloseStatistic ()
     {
-		if (!playerInCar) {
+		// the pause menu keeps time and input stopped
+		if (!playerInCar && !paused) {
 	        // enable player input controller
     	    playerFirstPerson.GetComponent<FPSInputController>().enabled = true;
 		}
-		UnpausedTime();
+		if (!paused) UnpausedTime();
         guiCtrl.statisticPanel.SetActive(false);
     }
 }

@@ -79,6 +79,9 @@ public class GameTests : GameRun {
 		Run("call MAIN OnCloseStatistic");
 		Assert.False(Active("StatisticPanel"));
 		Assert.Equal(1, Time.timeScale);
+		Run("key Escape", "key Y", "call MAIN OnCloseStatistic");
+		Assert.True(Time.timeScale < 0.001f);
+		Assert.True(Active("PauseGUI"));
 	}
 
 	[Fact]
