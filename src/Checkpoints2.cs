@@ -43,8 +43,8 @@ public class Checkpoints2 : MonoBehaviour {
 	
 	public void CheckpointTriggered(){
 		
-		//next time player will reach next checkpoint
-		int rewardAmount = prizeMoney[currentCheckpointNum++];
+		//next time player will reach next checkpoint; past the end of the list the last prize is paid
+		int rewardAmount = prizeMoney[Mathf.Min(currentCheckpointNum++, prizeMoney.Length - 1)];
 		
 		gameCtrl.PlayerReward( rewardAmount );
 		

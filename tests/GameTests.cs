@@ -123,4 +123,23 @@ public class GameTests : GameRun {
 		Run("call Gold0 SetActive false", "call Gold SetActive false", "call Gold SetActive true");
 		Assert.True(Active("Gold0"));
 	}
+
+	[Fact]
+	public void ALongTrackPaysTheLastPrizePastTheListAndStillEnds () {
+		Play("start");
+		Run("load game");
+		for (int i = 3; i < 15; i++){
+			GameObject cube = new GameObject("Cube" + i);
+			cube.transform.SetParent(Obj("Checkpoints").transform, false);
+			cube.AddComponent<Collider>();
+			cube.AddComponent<CheckCube>();
+		}
+		for (int lap = 0; lap < 2; lap++){
+			for (int i = 0; i < 15; i++) Run("enter Cube" + i + " Car0");
+			Run("wait 2.6");
+		}
+		Assert.Equal("106200", Money());
+		Run("wait 2.5");
+		Assert.True(Active("PauseGUI"));
+	}
 }

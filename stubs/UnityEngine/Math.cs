@@ -107,5 +107,6 @@ namespace UnityEngine {
 
 		public static int RoundToInt (float f) { return (int)Math.Round(f); }
 		public static int CeilToInt (float f) { return (int)Math.Ceiling(f); }
+		public static int Min (int a, int b) { return Math.Min(a, b); }
 	}
 }
