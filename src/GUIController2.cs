@@ -18,10 +18,12 @@ public class GUIController2 : MonoBehaviour {
 
 	public Text score;
 	Text moneyTxt;
+	Color moneyColor;
 
     void Awake ()
     {
 		moneyTxt = money.GetComponent<Text>();
+		moneyColor = moneyTxt.color;
 	}
 
 	/// <summary>
@@ -63,14 +65,13 @@ public class GUIController2 : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Keeps the current colour and puts it back afterwards; if two calls overlap, the second keeps
-	/// the temporary colour as its original.
+	/// Puts back the colour the money had at Awake, so overlapping calls do not keep a temporary
+	/// colour.
 	/// </summary>
 	IEnumerator ChangeColor( Color clr){
-		Color tmpColor = moneyTxt.color;
 		moneyTxt.color = clr;
 		yield return new WaitForSeconds(1f);
-		moneyTxt.color = tmpColor;
+		moneyTxt.color = moneyColor;
 	}
 
 	public void ShowFloatingMessage (string msg){

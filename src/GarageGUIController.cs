@@ -15,10 +15,15 @@ public class GarageGUIController : MonoBehaviour {
     public GameObject dialogFreeCoins;
 
 	public Text moneyTxt;
+	Color moneyColor;
 
     public GameObject loadingGui;
 
 	string prefacePrice = "price : ";
+
+	void Awake () {
+		moneyColor = moneyTxt.color;
+	}
 
 	// hide/show gui items for locked car
 	public void CarLocked (bool locked) {
@@ -68,10 +73,9 @@ public class GarageGUIController : MonoBehaviour {
 
     IEnumerator ChangeColor(Color clr)
     {
-        Color tmpColor = moneyTxt.color;
         moneyTxt.color = clr;
         yield return new WaitForSeconds(1f);
-        moneyTxt.color = tmpColor;
+        moneyTxt.color = moneyColor;
     }
 
     public void LoadingGUI() {
