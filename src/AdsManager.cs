@@ -300,11 +300,9 @@ public class AdsManager : MonoBehaviour {
 				}else if (MarketUsingUnityAds() && 
 						UnityEngine.Advertisements.Advertisement.IsReady(unityadsZoneV4VC)){
 							adsAvailable = true;
-						UnityEngine.Advertisements.ShowOptions unityOption1;
-						UnityEngine.Advertisements.ShowOptions option1 = new UnityEngine.Advertisements.ShowOptions();
-						option1.resultCallback = HandleShowResult;
-						unityOption1 = option1;
-						UnityEngine.Advertisements.Advertisement.Show(unityadsZoneV4VC, unityOption1);
+						UnityEngine.Advertisements.ShowOptions options = new UnityEngine.Advertisements.ShowOptions();
+						options.resultCallback = HandleShowResult;
+						UnityEngine.Advertisements.Advertisement.Show(unityadsZoneV4VC, options);
 						if(!ChartboostSDK.Chartboost.hasRewardedVideo(ChartboostSDK.CBLocation.Default))
 							ChartboostSDK.Chartboost.cacheRewardedVideo(ChartboostSDK.CBLocation.Default);
 				}else if (ChartboostSDK.Chartboost.hasRewardedVideo(ChartboostSDK.CBLocation.Default)){
@@ -322,11 +320,9 @@ public class AdsManager : MonoBehaviour {
 				if (MarketUsingUnityAds() && 
 						UnityEngine.Advertisements.Advertisement.IsReady(unityadsZoneV4VC)){
 							adsAvailable = true;
-						UnityEngine.Advertisements.ShowOptions unityOption2;
-						UnityEngine.Advertisements.ShowOptions option2 = new UnityEngine.Advertisements.ShowOptions();
-						option2.resultCallback = HandleShowResult;
-						unityOption2 = option2;
-						UnityEngine.Advertisements.Advertisement.Show(unityadsZoneV4VC, unityOption2);
+						UnityEngine.Advertisements.ShowOptions options = new UnityEngine.Advertisements.ShowOptions();
+						options.resultCallback = HandleShowResult;
+						UnityEngine.Advertisements.Advertisement.Show(unityadsZoneV4VC, options);
 						if(!ChartboostSDK.Chartboost.hasRewardedVideo(ChartboostSDK.CBLocation.Default))
 							ChartboostSDK.Chartboost.cacheRewardedVideo(ChartboostSDK.CBLocation.Default);
 				}else if (AdColony.IsV4VCAvailable(adcolonyZoneV4VC)){
@@ -354,11 +350,9 @@ public class AdsManager : MonoBehaviour {
 				if (MarketUsingUnityAds() && 
 						UnityEngine.Advertisements.Advertisement.IsReady(unityadsZoneV4VC)){
 							adsAvailable = true;
-						UnityEngine.Advertisements.ShowOptions unityOption3;
-						UnityEngine.Advertisements.ShowOptions option3 = new UnityEngine.Advertisements.ShowOptions();
-						option3.resultCallback = HandleShowResult;
-						unityOption3 = option3;
-						UnityEngine.Advertisements.Advertisement.Show(unityadsZoneV4VC, unityOption3);
+						UnityEngine.Advertisements.ShowOptions options = new UnityEngine.Advertisements.ShowOptions();
+						options.resultCallback = HandleShowResult;
+						UnityEngine.Advertisements.Advertisement.Show(unityadsZoneV4VC, options);
 						if(!ChartboostSDK.Chartboost.hasRewardedVideo(ChartboostSDK.CBLocation.Default))
 							ChartboostSDK.Chartboost.cacheRewardedVideo(ChartboostSDK.CBLocation.Default);
 				}else if (AdColony.IsV4VCAvailable(adcolonyZoneV4VC)){
